@@ -21,19 +21,19 @@ namespace StrongNamePermisson
 			{
 				Console.SetOut(console);
 			}
-			return output.ToString();
+			return output.ToString().Replace("\r", "");
 		}
 
 		[Fact]
 		public void DefaultConstructorsSayHello()
 		{
-			Assert.Equal(Hello, Run().Replace("\r", ""));
+			Assert.Equal(Hello, Run());
 		}
 
 		[Fact]
 		public void GivenNameAndVersionSayHelloAgain()
 		{
-			Assert.Equal(Hello + Hello, Run("Custom", "1.2.3.4").Replace("\r", ""));
+			Assert.Equal(Hello + Hello, Run("Custom", "1.2.3.4"));
 		}
 
 		[Fact]
