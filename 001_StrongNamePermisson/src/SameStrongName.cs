@@ -44,6 +44,7 @@ namespace StrongNamePermisson
 		Console.WriteLine(s.Name);
 		Console.WriteLine(s.Version);
 	        Console.WriteLine("Exception occured : " + e );
+	        throw;
 	    }
 	}
 	
@@ -75,6 +76,7 @@ namespace StrongNamePermisson
 		Console.WriteLine(s.Name);
 		Console.WriteLine(s.Version);
 	        Console.WriteLine("Exception occured : " + e );
+	        throw;
 	    }	
 	}
    
